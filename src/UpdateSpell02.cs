@@ -1,0 +1,97 @@
+using Assets.TorvaTia.Common;
+using UnityEngine;
+
+public class UpdateSpell02 : MonoBehaviour
+{
+    public UILabel _lb;
+    public LevelView _levelView;
+    public MyGold _mygoldView;
+
+    private float _goldUdpate;
+
+    private float _SpellLevel;
+    private float _mygold;
+
+    public GameObject _msg;
+
+    void Start()
+    {
+		_SpellLevel = PlayerPrefs.GetFloat("SPELL2LEVEL");
+		_mygold = PlayerPrefs.GetFloat("MYGOLD");
+        LoadGoldUpdate();
+    }
+
+    void Update()
+    {
+
+    }
+
+    private void LoadGoldUpdate()
+    {
+        _levelView.UpdateLevelView(_SpellLevel);
+
+        // Unlocking the spell at level 0 costs 1000. After that the prices run 500, 1000, 2000,
+        // 3000, so 7500 in all.
+        if (_SpellLevel == 0)
+        {
+            _goldUdpate = 1000;
+        }
+        if (_SpellLevel == 1)
+        {
+            _goldUdpate = 500;
+        }
+        if (_SpellLevel == 2)
+        {
+            _goldUdpate = 1000;
+        }
+        if (_SpellLevel == 3)
+        {
+            _goldUdpate = 2000;
+        }
+        if (_SpellLevel == 4)
+        {
+            _goldUdpate = 3000;
+        }
+		if (_SpellLevel == 5)
+		{
+			_goldUdpate = 0;
+			_lb.text = "FULL";
+		}
+        if (_SpellLevel < 5)
+        {
+            _lb.text = _goldUdpate.ToString() + "$";
+        }
+    }
+
+    public void BUY()
+    {
+		_mygold = PlayerPrefs.GetFloat("MYGOLD");
+		_SpellLevel = PlayerPrefs.GetFloat("SPELL2LEVEL");
+        // The price checked here is the one cached by the last LoadGoldUpdate, not one read afresh
+        // for the stored level.
+        if (_mygold - _goldUdpate >= 0)
+        {
+			// At the cap the gold check can still pass, but nothing is bought or charged.
+			if (_SpellLevel < 5)
+            {
+                _SpellLevel++;
+				PlayerPrefs.SetFloat("SPELL2LEVEL", _SpellLevel);
+
+                _levelView.UpdateLevelView(_SpellLevel);
+
+                _mygold = _mygold - _goldUdpate;
+				PlayerPrefs.SetFloat("MYGOLD", _mygold);
+                _mygoldView.UpdateMyGold();
+
+                // Re-reads the price and label for the new level, so the next purchase is charged
+                // at that level's price.
+                LoadGoldUpdate();
+				Debug.Log(PlayerPrefs.GetFloat("SPELL2LEVEL").ToString());
+            }
+        }
+        else
+        {
+            _msg.SetActive(true);
+        }
+    }
+}

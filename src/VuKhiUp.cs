@@ -1,0 +1,22 @@
+using UnityEngine;
+using Assets.TorvaTia.Common;
+
+public class VuKhiUp : MonoBehaviour
+{
+
+    void Awake()
+    {
+		float abc = PlayerPrefs.GetFloat("UPWEAPON");
+        // Stays visible only after the weapon has been bought with diamonds, and an unset key
+        // hides it.
+        if (abc != 1)
+        {
+            gameObject.SetActive(false);
+        }
+    }
+	
+    void Update()
+    {
+
+    }
+}
