@@ -5,7 +5,7 @@ public class ButtonUpdateHPUI : MonoBehaviour {
 	float _levelhp;
 	public GameObject _msg;
 	public MyGold _mygoldView;
-	public HPViewUI _hpview;
+	public HPUI _hpview;
 	public UILabel _uiLevel;
 	// Use this for initialization
 	void Start () {
@@ -29,7 +29,7 @@ public class ButtonUpdateHPUI : MonoBehaviour {
 			_mygold-=500f;
 			PlayerPrefs.SetFloat("MYGOLD",_mygold);
 			_mygoldView.UpdateMyGold();
-			_hpview.UpdateHPView();
+			_hpview.UpdateView();
 			_uiLevel.text = _levelhp.ToString();
 		}
 		else
