@@ -210,8 +210,10 @@ namespace UnityEngine
 			try { more = r.routine.MoveNext(); }
 			catch (Exception e) { Report(r.owner, "coroutine", e); more = false; }
 			if (!more || r.stopped) { r.stopped = true; routines.Remove(r); return; }
+			// A wait counts from when the last wait was due, so the frames' rounding does not add up.
 			var wait = r.routine.Current as WaitForSeconds;
-			r.resumeAt = now + (wait != null ? wait.seconds : 0f);
+			r.resumeAt = wait == null ? now : (r.waited ? r.resumeAt : now) + wait.seconds;
+			r.waited = wait != null;
 			r.resumeFrame = Time.frameCount + 1;
 		}
 

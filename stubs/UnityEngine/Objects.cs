@@ -146,7 +146,7 @@ namespace UnityEngine
 		internal IEnumerator routine;
 		internal double resumeAt;
 		internal int resumeFrame;
-		internal bool stopped;
+		internal bool stopped, waited;
 	}
 
 	public class Transform : Component
