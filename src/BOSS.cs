@@ -45,7 +45,8 @@ public class BOSS : MonoBehaviour {
 	// Use this for initialization
 	void Awake () 
 	{
-		// Adds the weapon bonus to the Inspector value of _DamPlayer before any other setup.
+		// Sets _DamPlayer from the damage level, then adds the weapon bonus, before any other setup.
+		SetLevelGame();
 		SetWeaponGame();
 		bodyO = transform.FindChild("BODY").gameObject;
 		

@@ -85,11 +85,31 @@ public class MONSTER : MonoBehaviour {
 				_DamPlayer += 300f;
 		} 
 	}
+	/// <summary>
+	/// Maps saved DAMLEVEL 0 to 5 onto hit and spell damage. Level 0 leaves _SpellPlayer at its
+	/// default.
+	/// </summary>
 	void SetLevelGame ()
 	{
-
-
-		
+		float _damLevel = PlayerPrefs.GetFloat("DAMLEVEL");
+		if(_damLevel ==0){
+			_DamPlayer = 50;
+		}else if(_damLevel ==1){
+			_DamPlayer = 80;
+			_SpellPlayer = 450;
+		}else if(_damLevel ==2){
+			_DamPlayer = 110;
+			_SpellPlayer = 500;
+		}else if(_damLevel ==3){
+			_DamPlayer = 140;
+			_SpellPlayer = 550;
+		}else if(_damLevel ==4){
+			_DamPlayer = 170;
+			_SpellPlayer = 600;
+		}else if(_damLevel ==5){
+			_DamPlayer = 200;
+			_SpellPlayer = 700;
+		}
 	}
 	// Update is called once per frame
 	void Update () {

@@ -393,20 +393,18 @@ public class Player : MonoBehaviour {
 			StartCoroutine(waitEffectVukhi5());
 			break;
 
-		// Vukhi6 and Vukhi7 reuse the Vukhi5 coroutines, so they show the fifth weapon and effect
-		// objects.
 		case statePlayer.Vukhi6:
 			
 			_anim.CrossFade("weapon01",0f);
-			StartCoroutine(waitAnimVuKhi5());
-			StartCoroutine(waitEffectVukhi5());
+			StartCoroutine(waitAnimVuKhi6());
+			StartCoroutine(waitEffectVukhi6());
 			break;
 
 		case statePlayer.Vukhi7:
 			
 			_anim.CrossFade("weapon01",0f);
-			StartCoroutine(waitAnimVuKhi5());
-			StartCoroutine(waitEffectVukhi5());
+			StartCoroutine(waitAnimVuKhi7());
+			StartCoroutine(waitEffectVukhi7());
 			break;
 
 
@@ -683,17 +681,17 @@ public class Player : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(_anim["weapon01"].length/6);
 		
-		_EffectVukhi5.SetActive(false);
-		_EffectVukhi5.SetActive(true);
+		_EffectVukhi6.SetActive(false);
+		_EffectVukhi6.SetActive(true);
 		
 		
-		_Vukhi05.SetActive(true);
+		_Vukhi06.SetActive(true);
 		
 		yield return new WaitForSeconds(_anim["weapon01"].length/2);
 		
-		_Vukhi05.SetActive(false);
+		_Vukhi06.SetActive(false);
 		
-		_EffectVukhi5.SetActive(false);
+		_EffectVukhi6.SetActive(false);
 		
 		yield return 0;
 	}
@@ -719,17 +717,17 @@ public class Player : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(_anim["weapon01"].length/6);
 		
-		_EffectVukhi5.SetActive(false);
-		_EffectVukhi5.SetActive(true);
+		_EffectVukhi7.SetActive(false);
+		_EffectVukhi7.SetActive(true);
 		
 		
-		_Vukhi05.SetActive(true);
+		_Vukhi07.SetActive(true);
 		
 		yield return new WaitForSeconds(_anim["weapon01"].length/2);
 		
-		_Vukhi05.SetActive(false);
+		_Vukhi07.SetActive(false);
 		
-		_EffectVukhi5.SetActive(false);
+		_EffectVukhi7.SetActive(false);
 		
 		yield return 0;
 	}

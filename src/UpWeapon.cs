@@ -24,8 +24,8 @@ public class UpWeapon : MonoBehaviour {
 
     public void ONUpWeapon()
     {
-        // The balance is read only once, in Start, so diamonds gained after this object started
-        // are not counted here.
+        // Read the balance again here, since other buttons may have changed it after Start.
+        _myDiamond = PlayerPrefs.GetFloat("MYDIAMOND");
         if (_myDiamond >= 10) //mua bang diamond
         {
             _myDiamond -= 10;

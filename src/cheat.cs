@@ -21,7 +21,7 @@ public class cheat : MonoBehaviour {
 		_myGoldView.UpdateMyGold();
 	}
 	/// <summary>
-	/// Zeroes every saved progress key, but the map level is set to 80, not 0.
+	/// Zeroes every saved progress key.
 	/// </summary>
 	public void Reset(){
 		PlayerPrefs.SetFloat("HPLEVEL",0);
@@ -40,7 +40,7 @@ public class cheat : MonoBehaviour {
 		PlayerPrefs.SetFloat("WEAPONSELECT",0);
 		PlayerPrefs.SetFloat("UPWEAPON",0);
 		PlayerPrefs.SetFloat("MYDIAMOND",0);
-		PlayerPrefs.SetFloat("LELVELMAP",80);
+		PlayerPrefs.SetFloat("LELVELMAP",0);
 		// Refreshes the gold display so it shows the reset value at once.
 		_myGoldView.UpdateMyGold();
 	}

@@ -32,8 +32,7 @@ public class scaleAim : MonoBehaviour {
 			scale-= Time.deltaTime;
 		}
 		if(scale<beginScale){
-			// Snaps to 1 rather than beginScale, which only matches when beginScale is 1.
-			scale =1;
+			scale = beginScale;
 		}
 	}
 	void ScaleO(float s){ 
