@@ -110,6 +110,16 @@ namespace Host
 			return view;
 		}
 
+		/// <summary>An upgrade button with its price label and level bar.</summary>
+		static void Upgrade<T>(string name, MyGold gold, GameObject msg) where T : Component, new()
+		{
+			var buyer = Obj(name).AddComponent<T>();
+			Set(buyer, "_lb", Label(buyer.gameObject));
+			Set(buyer, "_levelView", Level(buyer));
+			Set(buyer, "_mygoldView", gold);
+			Set(buyer, "_msg", msg);
+		}
+
 		/// <summary>The shop: upgrades, weapons, the chosen weapon's marker, gold and diamonds.</summary>
 		static void Update()
 		{
@@ -136,18 +146,10 @@ namespace Host
 			buyDAM._lb = Label(buyDAM.gameObject);
 			buyDAM._damui = damui; buyDAM._mygoldView = gold; buyDAM._msg = msg;
 
-			var buyAttack = Obj("BuyAttack").AddComponent<UpdateAttack>();
-			buyAttack._lb = Label(buyAttack.gameObject);
-			buyAttack._levelView = Level(buyAttack); buyAttack._mygoldView = gold; buyAttack._msg = msg;
-			var buySpell1 = Obj("BuySpell1").AddComponent<UpdateSpell01>();
-			buySpell1._lb = Label(buySpell1.gameObject);
-			buySpell1._levelView = Level(buySpell1); buySpell1._mygoldView = gold; buySpell1._msg = msg;
-			var buySpell2 = Obj("BuySpell2").AddComponent<UpdateSpell02>();
-			buySpell2._lb = Label(buySpell2.gameObject);
-			buySpell2._levelView = Level(buySpell2); buySpell2._mygoldView = gold; buySpell2._msg = msg;
-			var buySpell3 = Obj("BuySpell3").AddComponent<UpdateSpell03>();
-			buySpell3._lb = Label(buySpell3.gameObject);
-			buySpell3._levelView = Level(buySpell3); buySpell3._mygoldView = gold; buySpell3._msg = msg;
+			Upgrade<UpdateAttack>("BuyAttack", gold, msg);
+			Upgrade<UpdateSpell01>("BuySpell1", gold, msg);
+			Upgrade<UpdateSpell02>("BuySpell2", gold, msg);
+			Upgrade<UpdateSpell03>("BuySpell3", gold, msg);
 
 			var selected = Obj("Selected", x: -2, y: 2);
 			var selectLoad = selected.AddComponent<SelectLoad>();

@@ -220,6 +220,14 @@ namespace Tests
 			Assert.Equal("START", Engine.Scene);
 			Assert.Equal(1, Pref("LELVELMAP"));
 			Assert.Equal(1f, Time.timeScale);
+			foreach (string play in new[] { "ONMAINBEGIN", "ONBOSS" })
+			{
+				Start();
+				Run("click Menu " + play);
+				Hero().HP = 20;
+				Run("stick 0 1", "wait 0.5", "stick 0 0", "wait 5");
+				Assert.Equal("START", Engine.Scene);
+			}
 		}
 
 		[Fact]

@@ -248,6 +248,7 @@ namespace UnityEngine
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = CopyTree(original, null, map);
 			copy.name = original.name + "(Clone)";
+			copy.active = true;
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			foreach (var c in map.Values.OfType<Component>())
