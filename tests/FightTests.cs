@@ -8,21 +8,13 @@ namespace Tests
 	/// <summary>The fight scenes MAIN, MAINBEGIN and BOSS (J5, J7 to J14, J16, J18, J19).</summary>
 	public class FightTests
 	{
-		/// <summary>START, then CHOOSE's play button for MAIN, with the given prefs saved.</summary>
-		public static void Main(params object[] prefs)
-		{
-			Start(prefs);
-			Run("click Menu ONCHOOSEMAIN", "click Menu ONMAIN");
-		}
-
-		public static MONSTER Monster(string name) { return Get<MONSTER>(name); }
 		static Player Hero() { return Get<Player>("Player"); }
 		static Vector3 At(string name) { return GameObject.Find(name).transform.position; }
 
 		[Fact]
 		public void TheStickTurnsAndRunsTheHeroAndTheKeysMoveHimToo()
 		{
-			Main();
+			Fight();
 			Vector3 camera = At("Main Camera");
 			Run("stick 1 0", "wait 1");
 			Assert.Equal(90f, GameObject.Find("Player").transform.eulerAngles.y, 1);
@@ -39,7 +31,7 @@ namespace Tests
 		[Fact]
 		public void ATapHitsTheMonsterInFrontForSeventyAHit()
 		{
-			Main();
+			Fight();
 			Run("click AttackButton DOWNButton", "wait 0.4");
 			Assert.Equal(280, Monster("Monster1").HP);
 			Assert.Equal(280f, Field<float>(Get<HPBarM>("Monster1"), "_HP"));
@@ -51,11 +43,11 @@ namespace Tests
 		[Fact]
 		public void ASecondTapWithinHalfASecondChainsTheFollowUpSwing()
 		{
-			Main();
+			Fight();
 			Run("click AttackButton DOWNButton", "wait 0.2", "click AttackButton DOWNButton", "wait 1.1");
 			Assert.Equal("Attack00B", Get<Animation>("PlayerModel").clip);
 			Assert.Equal(70, Monster("Monster1").HP);
-			Main();
+			Fight();
 			Run("click AttackButton DOWNButton", "wait 0.6", "click AttackButton DOWNButton", "wait 0.6");
 			Assert.Equal(210, Monster("Monster1").HP);
 		}
@@ -63,7 +55,7 @@ namespace Tests
 		[Fact]
 		public void TheAttackButtonRefillsAtTheAttackLevelPace()
 		{
-			Main("ATTACKLEVEL", 3);
+			Fight("ATTACKLEVEL", 3);
 			Run("click AttackButton DOWNButtonCowndown", "wait 1.2");
 			float health = Monster("Monster1").HP;
 			Assert.Contains("AttackButton is not activated", Run("click AttackButton DOWNButtonCowndown"));
@@ -77,7 +69,7 @@ namespace Tests
 		[Fact]
 		public void OnlyUnlockedSpellsShowAndACastHitsAndRefills()
 		{
-			Main("SPELL1LEVEL", 1);
+			Fight("SPELL1LEVEL", 1);
 			Assert.True(Active("Spell1"));
 			Assert.False(Active("Spell2"));
 			Assert.True(Active("_spell2NULL"));
@@ -93,7 +85,7 @@ namespace Tests
 		[Fact]
 		public void TheHealSpellAddsAHundredUpToTheMaximum()
 		{
-			Main("SPELL3LEVEL", 1, "HPLEVEL", 1);
+			Fight("SPELL3LEVEL", 1, "HPLEVEL", 1);
 			Hero().HP = 400;
 			Run("click Spell3 DOWNButtonSPELL3", "wait 0.2");
 			Assert.True(Hero().HP >= 480);
@@ -102,25 +94,6 @@ namespace Tests
 			Run("click Spell3 DOWNButtonSPELL3", "wait 0.2");
 			Assert.Equal(1000, Hero().HP);
 			Assert.Equal("1000 / 1000", Text("HPView"));
-		}
-
-		/// <summary>Seeds the random roll so that the next dead monster drops weapon item (1 to 7).</summary>
-		public static void SeedDrop(int item)
-		{
-			int[] low = { 161, 170, 177, 183, 189, 194, 198, 201 };
-			int seed = Enumerable.Range(0, 10000).First(s => new System.Random(s).Next(0, 201) is int r && r >= low[item - 1] && r < low[item]);
-			UnityEngine.Random.InitState(seed);
-		}
-
-		/// <summary>Kills Monster1 with one tap so that it drops weapon item, then walks onto the drop.</summary>
-		public static void PickUp(int item)
-		{
-			Main("HPLEVEL", 5);
-			Monster("Monster1").HP = 70;
-			SeedDrop(item);
-			Run("click AttackButton DOWNButton", "wait 1");
-			Assert.Equal(1, GameObject.FindGameObjectWithTag("Citem0" + item) != null ? 1 : 0);
-			Run("stick 0.6 0.8", "wait 0.5", "stick 0 0", "wait 0.1");
 		}
 
 		[Fact]
@@ -146,7 +119,7 @@ namespace Tests
 		[Fact]
 		public void MonstersChaseBiteDieCountAndComeBack()
 		{
-			Main();
+			Fight();
 			Vector3 start = At("Monster2");
 			Run("wait 1");
 			Assert.True(Hero().HP < 500);
@@ -188,7 +161,7 @@ namespace Tests
 		[Fact]
 		public void ReachingTheMissionSlowsTimeThenLeadsToTheSummary()
 		{
-			Main("NHIEMVU", 3);
+			Fight("NHIEMVU", 3);
 			Assert.Equal("0/3", Text("ViewScore"));
 			for (int i = 0; i < 3; i++) Run("click AttackButton DOWNButton", "wait 1");
 			Assert.Equal("3/3", Text("ViewScore"));
@@ -207,9 +180,9 @@ namespace Tests
 		[Fact]
 		public void HealthFollowsTheHPLevelAndAtZeroTheGameIsOver()
 		{
-			Main("HPLEVEL", 2);
+			Fight("HPLEVEL", 2);
 			Assert.Equal("1500 / 1500", Text("HPView"));
-			Main("LELVELMAP", 4);
+			Fight("LELVELMAP", 4);
 			Assert.Equal("500 / 500", Text("HPView"));
 			Run("wait 2");
 			Assert.Equal(Hero().HP + " / 500", Text("HPView"));
@@ -233,7 +206,7 @@ namespace Tests
 		[Fact]
 		public void PauseStopsTimeAndTheMenuRestoresItOnLeaving()
 		{
-			Main();
+			Fight();
 			Run("click Pause OnPause");
 			Vector3 monster = At("Monster2");
 			float health = Hero().HP;
@@ -250,7 +223,7 @@ namespace Tests
 			string[] scenes = { "START", "CHOOSE", "SUMMARY", "CHOOSEBEGIN", "SUMMARY" };
 			for (int i = 0; i < buttons.Length; i++)
 			{
-				Main();
+				Fight();
 				Run("click Pause OnPause", "click PauseMenu " + buttons[i]);
 				Assert.Equal(scenes[i], Engine.Scene);
 				Assert.Equal(1f, Time.timeScale);
@@ -272,7 +245,7 @@ namespace Tests
 		[Fact]
 		public void EnergyAimComboAndPreviewDoTheirPart()
 		{
-			Main();
+			Fight();
 			Run("click Energy AddNangluong 30", "click Energy AddNangluong 30");
 			Assert.Equal(50, Get<NangLuong>("Energy")._nangluong);
 			Assert.True(Get<NangLuong>("Energy").CheckNangluong());
@@ -296,7 +269,7 @@ namespace Tests
 		[Fact]
 		public void TheShopsWeaponIsHeldAndAddsToSpellDamage()
 		{
-			Main("WEAPONSELECT", 1, "SPELL1LEVEL", 1);
+			Fight("WEAPONSELECT", 1, "SPELL1LEVEL", 1);
 			Assert.True(Active("Weapon01"));
 			Assert.False(Active("Weapon00"));
 			Run("click Spell1 DOWNButtonSPELL1", "wait 0.2");

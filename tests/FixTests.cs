@@ -1,6 +1,5 @@
 using UnityEngine;
 using Xunit;
-using static Tests.FightTests;
 using static Tests.Play;
 
 namespace Tests
@@ -26,7 +25,7 @@ namespace Tests
 		[Fact]
 		public void TheDamageLevelBoughtInTheShopCountsInFights()
 		{
-			FightTests.Main("DAMLEVEL", 3, "SPELL1LEVEL", 1);
+			Fight("DAMLEVEL", 3, "SPELL1LEVEL", 1);
 			Run("click Spell1 DOWNButtonSPELL1", "wait 0.2");
 			Assert.Equal(210, Monster("Monster1").HP);
 			Start("DAMLEVEL", 3);
@@ -60,7 +59,7 @@ namespace Tests
 		[Fact]
 		public void TheAimShrinksBackToItsBeginScale()
 		{
-			FightTests.Main();
+			Fight();
 			Run("key J down", "wait 0.5", "key J up", "wait 2");
 			Assert.Equal(0.5f, GameObject.Find("Aim").transform.localScale.x);
 		}

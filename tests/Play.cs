@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -28,6 +29,34 @@ namespace Tests
 			try { foreach (string c in commands) Commands.Run(c); }
 			finally { Console.SetOut(console); }
 			return output.ToString();
+		}
+
+		/// <summary>START, then CHOOSE's play button for MAIN, with the given prefs saved.</summary>
+		public static void Fight(params object[] prefs)
+		{
+			Start(prefs);
+			Run("click Menu ONCHOOSEMAIN", "click Menu ONMAIN");
+		}
+
+		public static MONSTER Monster(string name) { return Get<MONSTER>(name); }
+
+		/// <summary>Seeds the random roll so that the next dead monster drops weapon item (1 to 7).</summary>
+		public static void SeedDrop(int item)
+		{
+			int[] low = { 161, 170, 177, 183, 189, 194, 198, 201 };
+			int seed = Enumerable.Range(0, 10000).First(s => new System.Random(s).Next(0, 201) is int r && r >= low[item - 1] && r < low[item]);
+			UnityEngine.Random.InitState(seed);
+		}
+
+		/// <summary>Kills Monster1 with one tap so that it drops weapon item, then walks onto the drop.</summary>
+		public static void PickUp(int item)
+		{
+			Fight("HPLEVEL", 5);
+			Monster("Monster1").HP = 70;
+			SeedDrop(item);
+			Run("click AttackButton DOWNButton", "wait 1");
+			Assert.NotNull(GameObject.FindGameObjectWithTag("Citem0" + item));
+			Run("stick 0.6 0.8", "wait 0.5", "stick 0 0", "wait 0.1");
 		}
 
 		public static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
