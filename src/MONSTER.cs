@@ -64,7 +64,7 @@ public class MONSTER : MonoBehaviour {
 	{
 
 			// Each WEAPONSELECT step from 1 to 6 adds 50 to spell damage: 3 gives 50 + 150 = 200.
-			// Any other value, including an unset key, keeps the base 50.
+			// Any other value, including an unset key, keeps the base damage.
 			var _selectpoint = PlayerPrefs.GetFloat ("WEAPONSELECT");
 		if (_selectpoint == 1) {
 				_DamPlayer += 50f;
