@@ -36,8 +36,8 @@ public class AttackBasic : MonoBehaviour {
 		if(_trangthai==0)
 		{
 			_playerC.P_ATTACK1();	
-			// The first press stores its time. A press under 0.5 s later adds DoubleAttack;
-			// otherwise the chain resets.
+			// The first press stores its time. A press under 0.5 s after the last one adds
+			// DoubleAttack and stores its own time; otherwise the chain resets.
 			if(_flagBegin==0)
 			{
 				_timecount = Time.time;
@@ -45,9 +45,9 @@ public class AttackBasic : MonoBehaviour {
 			}
 			else
 			{
-				_timecount = Time.time - _timecount; 
-				if(_timecount<0.5f)
+				if(Time.time - _timecount<0.5f)
 				{
+					_timecount = Time.time;
 					_combo++;
 					_playerC.DoubleAttack();
 				}

@@ -90,7 +90,7 @@ public class AttackButton : MonoBehaviour {
 			g.fillAmount = _i *2;
 			yield return new WaitForSeconds(_coundown*0.01f);
 		}
-		g.color = new Color(255,255,255,0.5f);
+		g.color = new Color(255,255,255,1f);
 		_etcbutton.activated = true;
 		_flagDown = 0;
 		yield return 0;
@@ -103,8 +103,7 @@ public class AttackButton : MonoBehaviour {
 			g.color = new Color(255,255,255,0.5f);
 			_etcbutton.activated = false;
 			_i = 0;
-			// Always refills with 1, about 50 × 0.01 = 0.5 s, whatever _time is passed.
-			StartCoroutine(AttackFSET(1));
+			StartCoroutine(AttackFSET(_time));
 		}
 	}
 	
@@ -117,7 +116,7 @@ public class AttackButton : MonoBehaviour {
 			g.fillAmount = _i *2;
 			yield return new WaitForSeconds(_time*0.01f);
 		}
-		g.color = new Color(255,255,255,0.5f);
+		g.color = new Color(255,255,255,1f);
 		_etcbutton.activated = true;
 		_flagDown = 0;
 		yield return 0;

@@ -72,7 +72,7 @@ public class AttackButtonBegin : MonoBehaviour {
 			g.fillAmount = _i *2;
 			yield return new WaitForSeconds(_coundown*0.01f);
 		}
-		g.color = new Color(255,255,255,0.5f);
+		g.color = new Color(255,255,255,1f);
 		_etcbutton.activated = true;
 		_flagDown = 0;
 		yield return 0;
@@ -85,8 +85,7 @@ public class AttackButtonBegin : MonoBehaviour {
 			g.color = new Color(255,255,255,0.5f);
 			_etcbutton.activated = false;
 			_i = 0;
-			// Always refills with 1 regardless of _time.
-			StartCoroutine(AttackFSET(1));
+			StartCoroutine(AttackFSET(_time));
 		}
 	}
 	
@@ -99,7 +98,7 @@ public class AttackButtonBegin : MonoBehaviour {
 			g.fillAmount = _i *2;
 			yield return new WaitForSeconds(_time*0.01f);
 		}
-		g.color = new Color(255,255,255,0.5f);
+		g.color = new Color(255,255,255,1f);
 		_etcbutton.activated = true;
 		_flagDown = 0;
 		yield return 0;

@@ -233,11 +233,12 @@ public class BOSS : MonoBehaviour {
 	}
     
 	/// <summary>
-	/// Damage lands halfway through the spell clip, and the boss may move again only at its end.
+	/// Damage lands halfway through the spell clip if the boss is still alive, and the boss may
+	/// move again only at its end.
 	/// </summary>
 	IEnumerator waitBITE(){
 		yield return new WaitForSeconds(_anim["spell"].length/2);
-		playerC.TakeDamage(_DAMAGE);
+		if(HP > 0) playerC.TakeDamage(_DAMAGE);
 		yield return new WaitForSeconds(_anim["spell"].length/2);
 		flagStop = false;
 		

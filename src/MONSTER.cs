@@ -120,7 +120,7 @@ public class MONSTER : MonoBehaviour {
 		biBan = false;
 		HP=maxHP;
 		_HPBar.HP = HP;
-		iTween.MoveTo(this.gameObject, iTween.Hash("position",this.gameObject,"speed",TocdoDiChuyen/50f,"easeType",iTween.EaseType.linear));
+		iTween.MoveTo(this.gameObject, iTween.Hash("position",transform.position,"speed",TocdoDiChuyen/50f,"easeType",iTween.EaseType.linear));
 		NEWObject ();
 		StartCoroutine(CoUpdate());
 	}
@@ -192,10 +192,10 @@ public class MONSTER : MonoBehaviour {
 	}
 	IEnumerator waitBITE()
 	{
-		// Damage lands halfway through the clip. For a 1.2 s clip the hit comes at 0.6 s and the
-		// sound stops at 1.2 s.
+		// Damage lands halfway through the clip if the enemy is still alive. For a 1.2 s clip the
+		// hit comes at 0.6 s and the sound stops at 1.2 s.
 		yield return new WaitForSeconds(_anim["attack1"].length/2);
-		playerC.TakeDamage(_DAMAGE);
+		if(HP>0) playerC.TakeDamage(_DAMAGE);
 		yield return new WaitForSeconds(_anim["attack1"].length/2);
 		_soundAttack.SetActive(false);
 	}

@@ -342,13 +342,12 @@ public class Player : MonoBehaviour {
 			StartCoroutine(waitEffectAttack1());
 			break;
 			
-		// Attack2 sets the lock but starts no coroutine, so nothing shown here ever releases
-		// _uutien1 or joystick stop after this state.
 		case statePlayer.Attack2:
 			
 			_anim.CrossFade("Attack2",0f);
 			_uutien1 = 1;
 			_joy.flagStop =1;
+			StartCoroutine(waitAnimAttact());
 			break;
 
 
@@ -806,9 +805,13 @@ public class Player : MonoBehaviour {
 		_Attack1OB.SetActive(false);
 		_Attack1OB.SetActive(true);
 		
-
+		yield return new WaitForSeconds(_anim["Attack00B"].length/6);
 
 		_Attack1OB.SetActive(false);
+
+		_EffectAttackC.SetActive(false);
+		_EffectAttackD.SetActive(false);
+		_EffectAttackE.SetActive(false);
 
 		yield return 0;
 	}
@@ -1044,9 +1047,12 @@ public class Player : MonoBehaviour {
 
 	IEnumerator waitAnimAttact()
 	{
+		yield return new WaitForSeconds(_anim["Attack2"].length);
 
-
-		
+		_uutien1 =0;
+		_joy.flagStop = 0;
+		_anim.CrossFade("idle",0f);
+		_statePlayer  = statePlayer.Idle;
 		
 		yield return 0;
 	}

@@ -78,10 +78,8 @@ public class Player_Movement : MonoBehaviour
 		// TransformDirection makes the input relative to the player's facing, so "forward" follows
 		// the current rotation.
 		moveDirection = transform.TransformDirection(movement);
-		// SimpleMove applies gravity itself and treats its argument as a speed, so scaling by
-		// smoothDeltaTime as well makes motion much slower than speed suggests, e.g. 6 * 0.02 =
-		// 0.12 units per second at 50 Hz.
-		moveDirection *= speed * Time.smoothDeltaTime;
+		// SimpleMove applies gravity itself and treats its argument as a speed per second.
+		moveDirection *= speed;
 		
 		controller.SimpleMove(moveDirection);
 

@@ -107,7 +107,7 @@ public class SpellButton : MonoBehaviour
             // is below 1 and stalls while it is 0.
             yield return new WaitForSeconds(_coundown * 0.01f);
         }
-		g.color = new Color(255f, 255f, 255f, 0.5f);
+		g.color = new Color(255f, 255f, 255f, 1f);
         _etcbutton.activated = true;
         _flagDown = 0;
         yield return 0;
@@ -123,9 +123,7 @@ public class SpellButton : MonoBehaviour
 			g.color = new Color(255f, 255f, 255f, 0.5f);
             _etcbutton.activated = false;
             _i = 0;
-            // The time argument is ignored and the refill is always paced at 1, which gives about
-            // 0.5 seconds in all.
-            StartCoroutine(SpellFSET(1f));
+            StartCoroutine(SpellFSET(time));
         }
     }
 
@@ -139,7 +137,7 @@ public class SpellButton : MonoBehaviour
             g.fillAmount = _i * 2;
             yield return new WaitForSeconds(_time * 0.01f);
         }
-		g.color = new Color(255f, 255f, 255f, 0.5f);
+		g.color = new Color(255f, 255f, 255f, 1f);
         _etcbutton.activated = true;
         _flagDown = 0;
         yield return 0;

@@ -67,8 +67,8 @@ public class UpdateSpell02 : MonoBehaviour
     {
 		_mygold = PlayerPrefs.GetFloat("MYGOLD");
 		_SpellLevel = PlayerPrefs.GetFloat("SPELL2LEVEL");
-        // The price checked here is the one cached by the last LoadGoldUpdate, not one read afresh
-        // for the stored level.
+        // The price is worked out again for the level stored now.
+        LoadGoldUpdate();
         if (_mygold - _goldUdpate >= 0)
         {
 			// At the cap the gold check can still pass, but nothing is bought or charged.

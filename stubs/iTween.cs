@@ -17,12 +17,11 @@ public class iTween : MonoBehaviour
 		return hash;
 	}
 
-	/// <summary>Replaces any earlier move of the object; "position" is a Vector3 or a GameObject, "speed" in units per second.</summary>
+	/// <summary>Replaces any earlier move of the object; "position" is a Vector3, "speed" in units per second.</summary>
 	public static void MoveTo(GameObject target, Hashtable args)
 	{
 		iTween tween = target.GetComponent<iTween>() ?? target.AddComponent<iTween>();
-		object position = args["position"];
-		tween.target = position is GameObject ? ((GameObject)position).transform.position : (Vector3)position;
+		tween.target = (Vector3)args["position"];
 		tween.speed = Convert.ToSingle(args["speed"]);
 		tween.enabled = true;
 	}

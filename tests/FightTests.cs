@@ -25,7 +25,9 @@ namespace Tests
 			Assert.Equal("idle", Get<Animation>("PlayerModel").clip);
 			Vector3 before = At("Player");
 			Run("key RightArrow down", "wait 1", "key RightArrow up");
-			Assert.True(Vector3.Distance(before, At("Player")) > 0.1f);
+			Assert.True(Vector3.Distance(before, At("Player")) > 5);
+			Run("click Player P_ATTACK2", "wait 1.1", "stick 1 0", "wait 0.5", "stick 0 0");
+			Assert.True(At("Player").x > before.x + 2);
 		}
 
 		[Fact]
@@ -47,6 +49,16 @@ namespace Tests
 			Run("click AttackButton DOWNButton", "wait 0.2", "click AttackButton DOWNButton", "wait 1.1");
 			Assert.Equal("Attack00B", Get<Animation>("PlayerModel").clip);
 			Assert.Equal(70, Monster("Monster1").HP);
+			Run("wait 0.2");
+			Assert.Equal("1/3", Text("ViewScore"));
+			Run("wait 0.6");
+			Assert.False(Active("_EffectAttackE"));
+			Fight();
+			Monster("Monster1").HP = 2000;
+			Run("wait 1");
+			for (int tap = 0; tap < 6; tap++) Run("click AttackButton DOWNButton", "wait 0.34");
+			Run("click AttackButton DOWNButton", "wait 1.1");
+			Assert.Equal("Attack00B", Get<Animation>("PlayerModel").clip);
 			Fight();
 			Run("click AttackButton DOWNButton", "wait 0.6", "click AttackButton DOWNButton", "wait 0.6");
 			Assert.Equal(210, Monster("Monster1").HP);

@@ -64,6 +64,9 @@ namespace Tests
 			Assert.Equal(5, Pref("DAMLEVEL"));
 			Assert.Equal(3500, Pref("MYGOLD"));
 			Assert.False(Active("Message"));
+			Run("click Cheat Reset", "click BuySpell1 BUY");
+			Assert.True(Active("Message"));
+			Assert.Equal(0, Pref("SPELL1LEVEL"));
 		}
 
 		[Fact]
