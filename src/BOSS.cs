@@ -55,7 +55,6 @@ public class BOSS : MonoBehaviour {
 		
 		_viewscore = GameObject.FindGameObjectWithTag("ViewScore").GetComponent<ManagerScoreBOSS>();
 		
-		iTween _itween = GetComponent<iTween>();
         _anim = GetComponentInChildren<Animation>();
 		
 		_HPBarBOSS = GetComponent<HPBarBOSS>();

@@ -52,7 +52,7 @@ public class BuyWeapon01 : MonoBehaviour {
 			
 			PlayerPrefs.SetFloat("WEAPON01",1);
 			
-			_mygold = _mygold -= _goldUdpate;
+			_mygold -= _goldUdpate;
 			
 			PlayerPrefs.SetFloat("MYGOLD",_mygold);
 			

@@ -55,7 +55,7 @@ public class BuyWeapon02 : MonoBehaviour {
 			
 			PlayerPrefs.SetFloat("WEAPON02",1);
 			
-			_mygold = _mygold -= _goldUdpate;
+			_mygold -= _goldUdpate;
 			
 			PlayerPrefs.SetFloat("MYGOLD",_mygold);
 			

@@ -54,7 +54,7 @@ public class BuyWeapon03 : MonoBehaviour {
 			
 			PlayerPrefs.SetFloat("WEAPON03",1);
 			
-			_mygold = _mygold -= _goldUdpate;
+			_mygold -= _goldUdpate;
 			
 			PlayerPrefs.SetFloat("MYGOLD",_mygold);
 			

@@ -102,9 +102,6 @@ public class Joystick_Movement : MonoBehaviour {
 
 	float TinhGoc(float x,float y)
 	{
-		float a= y/Mathf.Sqrt(x*x+y*y);
-
-		float angleA = Mathf.Acos(a);
 		float angleAdegree =Mathf.Rad2Deg *Mathf.Acos(y/Mathf.Sqrt(x*x+y*y));
 
 		return angleAdegree;

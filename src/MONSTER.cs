@@ -215,16 +215,8 @@ public class MONSTER : MonoBehaviour {
 			
 		}else
 		{
-			bool flag=HP>0;
-			
 			HP =HP> dam ? HP - dam : 0;
 			_HPBar.HP =HP;
-
-			
-			if(flag && HP==0)
-			{
-
-			}
 		}
 	}
 	public void Died()

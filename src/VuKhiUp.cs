@@ -6,10 +6,10 @@ public class VuKhiUp : MonoBehaviour
 
     void Awake()
     {
-		float abc = PlayerPrefs.GetFloat("UPWEAPON");
+		float _flagBuy = PlayerPrefs.GetFloat("UPWEAPON");
         // Stays visible only after the weapon has been bought with diamonds, and an unset key
         // hides it.
-        if (abc != 1)
+        if (_flagBuy != 1)
         {
             gameObject.SetActive(false);
         }
