@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shop button for the second weapon. _Weapon01 holds the WEAPON02 flag here, and MYGOLD is the
+/// Shop button for the second weapon. _Weapon02 holds the WEAPON02 flag, and MYGOLD is the
 /// shared saved gold.
 /// </summary>
 public class BuyWeapon02 : MonoBehaviour {
@@ -11,7 +11,7 @@ public class BuyWeapon02 : MonoBehaviour {
 	public MyGold _mygoldView;
 	public float _goldUdpate = 500f;
 	
-	private float _Weapon01;
+	private float _Weapon02;
 	private float _mygold;
 
 	public GameObject _msg;
@@ -23,7 +23,7 @@ public class BuyWeapon02 : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		_Weapon01 = PlayerPrefs.GetFloat("WEAPON02");
+		_Weapon02 = PlayerPrefs.GetFloat("WEAPON02");
 		_mygold = PlayerPrefs.GetFloat("MYGOLD");
 		
 		LoadGoldUpdate();
@@ -38,7 +38,7 @@ public class BuyWeapon02 : MonoBehaviour {
 	/// If the weapon is already owned, show the owned button and hide this button and _OFF.
 	/// </summary>
 	void LoadGoldUpdate(){
-		if(_Weapon01 == 1){
+		if(_Weapon02 == 1){
 			_buttonON.SetActive(true);
 			gameObject.SetActive(false);
 			_OFF.SetActive(false);
@@ -50,7 +50,7 @@ public class BuyWeapon02 : MonoBehaviour {
 		_mygold = PlayerPrefs.GetFloat("MYGOLD");
 		// Prefs are reread so gold spent at other shop buttons counts. Exact gold passes the
 		// check: 500 − 500 = 0.
-		_Weapon01 = PlayerPrefs.GetFloat("WEAPON02");
+		_Weapon02 = PlayerPrefs.GetFloat("WEAPON02");
 		if(_mygold - _goldUdpate >=0){
 			
 			PlayerPrefs.SetFloat("WEAPON02",1);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shop button for the third weapon. _Weapon01 holds the WEAPON03 flag here, and MYGOLD is the
+/// Shop button for the third weapon. _Weapon03 holds the WEAPON03 flag, and MYGOLD is the
 /// shared saved gold.
 /// </summary>
 public class BuyWeapon03 : MonoBehaviour {
@@ -10,7 +10,7 @@ public class BuyWeapon03 : MonoBehaviour {
 	public MyGold _mygoldView;
 	public float _goldUdpate = 500f;
 	
-	private float _Weapon01;
+	private float _Weapon03;
 	private float _mygold;
 	
 	public GameObject _msg;
@@ -22,7 +22,7 @@ public class BuyWeapon03 : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		_Weapon01 = PlayerPrefs.GetFloat("WEAPON03");
+		_Weapon03 = PlayerPrefs.GetFloat("WEAPON03");
 		_mygold = PlayerPrefs.GetFloat("MYGOLD");
 		
 		LoadGoldUpdate();
@@ -37,7 +37,7 @@ public class BuyWeapon03 : MonoBehaviour {
 	/// If the weapon is already owned, show the owned button and hide this button and _OFF.
 	/// </summary>
 	void LoadGoldUpdate(){
-		if(_Weapon01 == 1){
+		if(_Weapon03 == 1){
 			_buttonON.SetActive(true);
 			gameObject.SetActive(false);
 			_OFF.SetActive(false);
@@ -49,7 +49,7 @@ public class BuyWeapon03 : MonoBehaviour {
 		_mygold = PlayerPrefs.GetFloat("MYGOLD");
 		// Prefs are reread so gold spent at other shop buttons counts. Exact gold passes the
 		// check: 500 − 500 = 0.
-		_Weapon01 = PlayerPrefs.GetFloat("WEAPON03");
+		_Weapon03 = PlayerPrefs.GetFloat("WEAPON03");
 		if(_mygold - _goldUdpate >=0){
 			
 			PlayerPrefs.SetFloat("WEAPON03",1);

@@ -8,7 +8,7 @@ public class BuyWeapon04 : MonoBehaviour
 {
     public UILabel _lb;
     public MyGold _mygoldView;
-    private float _Weapon01 = 0;
+    private float _Weapon04 = 0;
     private float _mygold = 0;
     //MSG
     public GameObject _msg;
@@ -19,7 +19,7 @@ public class BuyWeapon04 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        _Weapon01 = PlayerPrefs.GetFloat("WEAPON04");
+        _Weapon04 = PlayerPrefs.GetFloat("WEAPON04");
         _mygold = PlayerPrefs.GetFloat("MYGOLD");
         LoadGoldUpdate();
     }
@@ -31,7 +31,7 @@ public class BuyWeapon04 : MonoBehaviour
 
     void LoadGoldUpdate()
     {
-        if (_Weapon01 == 1)
+        if (_Weapon04 == 1)
         {
             _buttonON.SetActive(true);
             gameObject.SetActive(false);
@@ -44,7 +44,7 @@ public class BuyWeapon04 : MonoBehaviour
         // Balances are re-read from PlayerPrefs so a spend made by another button since Start is
         // seen.
         _mygold = PlayerPrefs.GetFloat("MYGOLD");
-        _Weapon01 = PlayerPrefs.GetFloat("WEAPON04");
+        _Weapon04 = PlayerPrefs.GetFloat("WEAPON04");
 
         // Buying is allowed when gold exactly equals the price: 500 gold minus 500 leaves 0 and
         // passes.

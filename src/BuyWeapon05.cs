@@ -7,7 +7,7 @@ public class BuyWeapon05 : MonoBehaviour
 {
     public UILabel _lb;
     public MyDiamond _myDiamondView;
-    private float _Weapon01 = 0;
+    private float _Weapon05 = 0;
     private float _myDiamond = 0;
     //MSG
     public GameObject _msg;
@@ -21,7 +21,7 @@ public class BuyWeapon05 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        _Weapon01 = PlayerPrefs.GetFloat("WEAPON05");
+        _Weapon05 = PlayerPrefs.GetFloat("WEAPON05");
         _myDiamond = PlayerPrefs.GetFloat("MYDIAMOND");
         LoadGoldUpdate();
     }
@@ -33,7 +33,7 @@ public class BuyWeapon05 : MonoBehaviour
 
     void LoadGoldUpdate()
     {
-        if (_Weapon01 == 1)
+        if (_Weapon05 == 1)
         {
             _buttonON.SetActive(true);
             gameObject.SetActive(false);
@@ -46,7 +46,7 @@ public class BuyWeapon05 : MonoBehaviour
         // Read the balance again here, since another weapon button may have spent diamonds after
         // Start.
         _myDiamond = PlayerPrefs.GetFloat("MYDIAMOND");
-        _Weapon01 = PlayerPrefs.GetFloat("WEAPON05");
+        _Weapon05 = PlayerPrefs.GetFloat("WEAPON05");
 
         // A balance equal to the price still buys: 5 minus 5 is 0, which passes the check.
         if ((_myDiamond - _goldUdpate) >= 0)

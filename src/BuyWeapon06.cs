@@ -7,7 +7,7 @@ public class BuyWeapon06 : MonoBehaviour
 {
     public UILabel _lb;
     public MyDiamond _myDiamondView;
-    private float _Weapon01 = 0;
+    private float _Weapon06 = 0;
     private float _myDiamond = 0;
     //MSG
     public GameObject _msg;
@@ -21,7 +21,7 @@ public class BuyWeapon06 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        _Weapon01 = PlayerPrefs.GetFloat("WEAPON06");
+        _Weapon06 = PlayerPrefs.GetFloat("WEAPON06");
         _myDiamond = PlayerPrefs.GetFloat("MYDIAMOND");
         LoadGoldUpdate();
     }
@@ -33,7 +33,7 @@ public class BuyWeapon06 : MonoBehaviour
 
     void LoadGoldUpdate()
     {
-        if (_Weapon01 == 1)
+        if (_Weapon06 == 1)
         {
             _buttonON.SetActive(true);
             gameObject.SetActive(false);
@@ -45,7 +45,7 @@ public class BuyWeapon06 : MonoBehaviour
     {
         // Read fresh from PlayerPrefs so a purchase by the weapon 5 button is taken into account.
         _myDiamond = PlayerPrefs.GetFloat("MYDIAMOND");
-        _Weapon01 = PlayerPrefs.GetFloat("WEAPON06");
+        _Weapon06 = PlayerPrefs.GetFloat("WEAPON06");
 
         // A balance of exactly 10 still buys, leaving 0.
         if ((_myDiamond - _goldUdpate) >= 0)
