@@ -5,7 +5,7 @@ using static Tests.Play;
 
 namespace Tests
 {
-	/// <summary>The fight scenes MAIN, MAINBEGIN and BOSS (J5, J7 to J14, J16, J18, J19).</summary>
+	/// <summary>The fight scenes MAIN, MAINBEGIN and BOSS.</summary>
 	public class FightTests
 	{
 		static Player Hero() { return Get<Player>("Player"); }
@@ -286,6 +286,40 @@ namespace Tests
 			Assert.False(Active("Weapon00"));
 			Run("click Spell1 DOWNButtonSPELL1", "wait 0.2");
 			Assert.Equal(250, Monster("Monster1").HP);
+		}
+
+		[Theory]
+		[InlineData(6)]
+		[InlineData(7)]
+		public void PickedUpWeaponsSixAndSevenSwingTheirOwnHitObject(int item)
+		{
+			PickUp(item);
+			Transform hero = GameObject.Find("Player").transform;
+			GameObject.Find("Monster2").transform.position = hero.position + hero.forward * 2.5f;
+			Monster("Monster2").HP = 2000;
+			Run("click AttackButton DOWNButton", "wait 0.3");
+			Assert.True(Active("_Vukhi0" + item));
+			Assert.False(Active("_Vukhi05"));
+			Assert.Equal(1000, Monster("Monster2").HP);
+		}
+
+		[Fact]
+		public void TheDamageLevelBoughtInTheShopCountsInFights()
+		{
+			Fight("DAMLEVEL", 3, "SPELL1LEVEL", 1);
+			Run("click Spell1 DOWNButtonSPELL1", "wait 0.2");
+			Assert.Equal(210, Monster("Monster1").HP);
+			Start("DAMLEVEL", 3);
+			Run("click Menu ONBOSS", "stick 0 1", "wait 0.5", "stick 0 0", "wait 2.5", "click AttackButton DOWNButton", "wait 0.4");
+			Assert.Equal(360, Get<BOSS>("Boss").HP);
+		}
+
+		[Fact]
+		public void TheAimShrinksBackToItsBeginScale()
+		{
+			Fight();
+			Run("key J down", "wait 0.5", "key J up", "wait 2");
+			Assert.Equal(0.5f, GameObject.Find("Aim").transform.localScale.x);
 		}
 	}
 }

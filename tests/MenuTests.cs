@@ -4,7 +4,7 @@ using static Tests.Play;
 
 namespace Tests
 {
-	/// <summary>START, the ads, the mission choice and the rewards (J1, J2, J15, J17).</summary>
+	/// <summary>START, the ads, the mission choice and the rewards.</summary>
 	public class MenuTests
 	{
 		[Fact]

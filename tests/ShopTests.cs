@@ -4,7 +4,7 @@ using static Tests.Play;
 
 namespace Tests
 {
-	/// <summary>The shop (J3 to J6): upgrades, weapons, the chosen weapon, gold and diamonds.</summary>
+	/// <summary>The shop: upgrades, weapons, the chosen weapon, gold and diamonds.</summary>
 	public class ShopTests
 	{
 		static void Shop(params object[] prefs)
@@ -152,6 +152,29 @@ namespace Tests
 			Run("click Cheat Reset");
 			Assert.Equal("0 $", Text("Gold"));
 			foreach (string key in new[] { "HPLEVEL", "WEAPON02", "CHECKBEGIN", "MYDIAMOND", "MYGOLD" }) Assert.Equal(0, Pref(key));
+		}
+
+		[Fact]
+		public void ResetStartsTheMapAgainAtLevelOne()
+		{
+			Start("LELVELMAP", 5);
+			Run("click Menu ONUPDATE", "click Cheat Reset", "click Menu ONCHOOSEMAIN");
+			Assert.Equal("1", Text("LevelLabel"));
+			Assert.Equal("3", Text("MissionLabel"));
+		}
+
+		[Fact]
+		public void TheWeaponUpgradePaysFromTheDiamondsSavedNow()
+		{
+			Start("MYDIAMOND", 15);
+			Run("click Menu ONUPDATE", "click BuyWeapon5 BUY", "click UpWeapon ONUpWeapon");
+			Assert.Equal(0, Pref("MYDIAMOND"));
+			Assert.Equal(1, Pref("UPWEAPON"));
+			Start();
+			Run("click Menu ONUPDATE", "click Cheat Cheat", "click UpWeapon ONUpWeapon");
+			Assert.False(Active("Message"));
+			Assert.Equal(1, Pref("UPWEAPON"));
+			Assert.Equal(0, Pref("MYDIAMOND"));
 		}
 	}
 }
